@@ -244,7 +244,7 @@ namespace testDemo
 		/// </summary>
 		protected void DoOp(enLastOp a_Op)
 		{
-			if (_LastNumber != string.Empty )
+			if (_LastNumber != string.Empty && !_ResetNumber)
 				DoEquels();
 			_ResetNumber = true;
 			_LastOp      = a_Op;
