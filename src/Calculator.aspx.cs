@@ -3,6 +3,7 @@ namespace testDemo
 
 	using System;
 	using System.Drawing;
+	using System.Numerics;
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
@@ -259,25 +260,24 @@ namespace testDemo
 		} 
 		
 		/// <summary>
-		/// Does nothing when no operator is pending, so repeated equals is ignored. int.Parse
-		/// throws on an empty current number, for example after "5 +" then equals. Integer results
-		/// wrap on overflow, because the code is not in a checked context.
+		/// Does nothing when no operator is pending, so repeated equals is ignored. BigInteger
+		/// keeps numbers and results exact however many digits are entered.
 		/// </summary>
 		protected void DoEquels()
 		{
 			if(_LastNumber == string.Empty)
 				return;
 			if (_LastOp == enLastOp.Plus)
-				_CurrentNumber = (int.Parse(_LastNumber) + int.Parse(_CurrentNumber)).ToString();
+				_CurrentNumber = (BigInteger.Parse(_LastNumber) + BigInteger.Parse(_CurrentNumber)).ToString();
 			if (_LastOp == enLastOp.Minus)
-				_CurrentNumber = (int.Parse(_LastNumber) - int.Parse(_CurrentNumber)).ToString();
+				_CurrentNumber = (BigInteger.Parse(_LastNumber) - BigInteger.Parse(_CurrentNumber)).ToString();
 			if (_LastOp == enLastOp.Mult)
-				_CurrentNumber = (int.Parse(_LastNumber) * int.Parse(_CurrentNumber)).ToString();
+				_CurrentNumber = (BigInteger.Parse(_LastNumber) * BigInteger.Parse(_CurrentNumber)).ToString();
 			if (_LastOp == enLastOp.Div)
-				if (int.Parse(_CurrentNumber) == 0)
+				if (BigInteger.Parse(_CurrentNumber) == 0)
 					_CurrentNumber = "0";
 				else
-					_CurrentNumber = (int.Parse(_LastNumber) / int.Parse(_CurrentNumber)).ToString();
+					_CurrentNumber = (BigInteger.Parse(_LastNumber) / BigInteger.Parse(_CurrentNumber)).ToString();
 			// Clearing the left operand marks the expression as finished, and setting the reset
 			// flag makes the next digit start a new number.
 			_LastNumber    = string.Empty;
