@@ -219,7 +219,7 @@ namespace testDemo
 
 		private void Button_Equals_Click(object sender, System.EventArgs e)
 		{
-			DoEquels();
+			DoEquals();
 		} 
 
 		/// <summary>
@@ -246,7 +246,7 @@ namespace testDemo
 		protected void DoOp(enLastOp a_Op)
 		{
 			if (_LastNumber != string.Empty && !_ResetNumber)
-				DoEquels();
+				DoEquals();
 			_ResetNumber = true;
 			_LastOp      = a_Op;
 			_LastNumber  = _CurrentNumber;
@@ -263,7 +263,7 @@ namespace testDemo
 		/// Does nothing when no operator is pending, so repeated equals is ignored. BigInteger
 		/// keeps numbers and results exact however many digits are entered.
 		/// </summary>
-		protected void DoEquels()
+		protected void DoEquals()
 		{
 			if(_LastNumber == string.Empty)
 				return;
